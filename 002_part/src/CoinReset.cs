@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CoinReset : MonoBehaviour {
+	public Text CoinsText;
+	/// <summary>
+	/// Shows the saved coin total, 0 when none is saved.
+	/// </summary>
+	public virtual void  Start (){
+		int TotalCoins;
+		TotalCoins=PlayerPrefs.GetInt("TotalCoins");
+		CoinsText.text=TotalCoins.ToString();
+	}
+}
