@@ -64,7 +64,7 @@ public class ColourSelectionManager : MonoBehaviour {
 	/// runs before the dialog can open.
 	/// </summary>
 	public void YesClicked(){
-		ColorButtons[ColorNum].GetComponent<ColourLockController>().Purchased();
+		ColorButtons[ColorNum].GetComponent<LockController>().Purchased();
 	
 		ColourAssignment(ColorNum);
 
@@ -83,7 +83,7 @@ public class ColourSelectionManager : MonoBehaviour {
 	/// </summary>
 	public void ChangeVehicle(int num){
 		ColorNum = num;
-		if(ColorButtons[ColorNum].GetComponent<ColourLockController>().isLock)
+		if(ColorButtons[ColorNum].GetComponent<LockController>().isLock)
 			Purchase();
 		else{
 			ColourAssignment(num);
@@ -93,7 +93,7 @@ public class ColourSelectionManager : MonoBehaviour {
 	public void Purchase(){
 		// Opens the confirm dialog only when the saved total covers the price; otherwise it shows
 		// the not-enough-coins panel.
-		if(PlayerPrefs.GetInt("TotalCoins") >= ColorButtons[ColorNum].GetComponent<ColourLockController>().price){
+		if(PlayerPrefs.GetInt("TotalCoins") >= ColorButtons[ColorNum].GetComponent<LockController>().price){
 			DiaLog.SetActive(true);
 		}
 		else{

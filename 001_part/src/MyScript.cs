@@ -28,7 +28,7 @@ public class MyScript : MonoBehaviour
         BlackOut.SetActive(true);
         BusSelection.SetActive(true);
         MainMenu.SetActive(false);
-        AdInitializer.ShowStartButtonPressAdd();
+        AdInitializerJS.ShowStartButtonPressAdd();
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ public class SelectionMenu : MonoBehaviour {
     public GameObject SelectedObjContent;
 
     public LoadingSpin LoadingScript;
-    public ColorManager gamePlayColor;
+    public ColourSelectionManager gamePlayColor;
     public GameObject BlackOut;
     public GameObject MainMenu;
     public GameObject VehicleSelection;

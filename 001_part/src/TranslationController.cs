@@ -13,7 +13,7 @@ public class TranslationController : MonoBehaviour {
     public Text[] Texts;
     public GameObject blackout;
     public Transform LanguageContentTrans;
-    public BusSoundController SoundHandler;
+    public SoundController SoundHandler;
     public GameObject TranslationBar;
 
     void OnEnble(){

@@ -9,9 +9,20 @@ public class ArrowController : MonoBehaviour
 	[HideInInspector]
 	public GameObject[] stationArr;
 	public int stationNo;
+	public static ArrowController Instance;
 
 	public ArrowController()
 	{
+	}
+
+	public virtual void Awake()
+	{
+		Instance = this;
+	}
+
+	public virtual void SetTarget(Transform target)
+	{
+		Target = target;
 	}
 
 	public virtual void Start()
