@@ -16,7 +16,7 @@ public class TranslationController : MonoBehaviour {
     public SoundController SoundHandler;
     public GameObject TranslationBar;
 
-    void OnEnble(){
+    void OnEnable(){
         ChangeLanguageTo ("EN");
         ResetLanguages ();
     }
