@@ -39,9 +39,14 @@ namespace UnityEngine
 		public bool playOnAwake = true, loop;
 		public AudioRolloffMode rolloffMode;
 		public float volume = 1;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		bool playing;
+		float until;
+		/// <summary>
+		/// The placeholder clip lasts one second, unless the source loops.
+		/// </summary>
+		public bool isPlaying { get { return playing && (loop || Time.time < until); } }
+		public void Play() { playing = true; until = Time.time + 1; }
+		public void Stop() { playing = false; }
 	}
 
 	public class Material : Object

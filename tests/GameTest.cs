@@ -17,6 +17,7 @@ public abstract class GameTest
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		Time.time = 0;
 		GameConstants.TotalLevel = 8;
 		GameConstants.LevelNo = 0;
 		GameConstants.LevelLockFrom = 1;

@@ -89,8 +89,7 @@ public class DropStopController : MonoBehaviour
 			Debug.Log("playercolider");
 			loadingParking.gameObject.SetActive(true);
 			loadingParking.parkingPoint = gameObject;
-			// Listener is added, never removed, so each entry stacks another callback on the
-			// shared LoadingParking event.
+			// LoadingParking drops its listeners once raised, so only this stop's callback runs.
 			loadingParking.OnParkingEnd.AddListener(() => { AssignListenerToDoorsBtn(); });
 		}
 		else

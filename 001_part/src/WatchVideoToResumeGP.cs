@@ -1,6 +1,7 @@
 using UnityEngine;
 /// <summary>
-/// Placeholder hook for a rewarded video that resumes gameplay; its methods do nothing.
+/// Shows a rewarded video; once it was watched, VideoWatched = 1 lets ControllerScript respawn the
+/// bus and resume gameplay.
 /// </summary>
 public class WatchVideoToResumeGP : MonoBehaviour
 
@@ -20,6 +21,10 @@ public class WatchVideoToResumeGP : MonoBehaviour
 
     public void ShowUnityAdForResumeGP()
     {
-          
+        RewardedVideoService.Show(watched =>
+        {
+            if (watched)
+                PlayerPrefs.SetInt("VideoWatched", 1);
+        });
     }
 }

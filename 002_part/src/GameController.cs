@@ -171,6 +171,11 @@ public class GameController : MonoBehaviour
 	public virtual void Initializing()
 	{
 		blackOut.SetActive(false);
+		// The cameras and police lights are children of the bus spawned in ControllerScript.Start.
+		GCCamera1 = GameObject.Find("GCCamera1");
+		GCCamera2 = GameObject.Find("GCCamera2");
+		GCPoliceLight1 = GameObject.Find("GCPoliceLight1");
+		GCPoliceLight2 = GameObject.Find("GCPoliceLight2");
 		if ((bool)GCCamera1)
 		{
 			GCCamera1.SetActive(false);
@@ -206,10 +211,15 @@ public class GameController : MonoBehaviour
 
 	public virtual void HornClick()
 	{
+		if (PlayerPrefs.GetInt("SoundOn") == 3)
+		{
+			GameSounds.HornAudioSource.Play();
+		}
 	}
 
 	public virtual void HornClickEnd()
 	{
+		GameSounds.HornAudioSource.Stop();
 	}
 
 	public virtual void PoliceLightClick()
