@@ -44,12 +44,19 @@ public class MenuTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("SoundOn"));
 		Assert.Equal(-40, knob.localPosition.x);
 		Assert.False(sounds.BackGAudioSource.isPlaying);
+		// The saved off outlasts a reload of the menu.
+		Load("MainMenu");
+		sounds = Get<SoundController>("Sounds");
+		knob = Get<SettingHandler>("SettingHandler").soundImage;
+		Assert.Equal(2, PlayerPrefs.GetInt("SoundOn"));
+		Assert.Equal(-40, knob.localPosition.x);
+		Assert.False(sounds.BackGAudioSource.isPlaying);
 		Run("tap SettingHandler SoundClick");
 		Assert.Equal(3, PlayerPrefs.GetInt("SoundOn"));
 		Assert.Equal(40, knob.localPosition.x);
 		Assert.True(sounds.BackGAudioSource.isPlaying);
 
-		// Sounds.Start saves 3 first, which SettingController reads as off.
+		// SettingController reads the menu's saved 3 as off.
 		Load("CarSelection");
 		Run("tap Settings SoundController");
 		Assert.Equal(0, PlayerPrefs.GetInt("SoundOn"));

@@ -42,8 +42,6 @@ public class PickStopController : MonoBehaviour
     public void ParkedVehicle()
     {
         GameUI.SetActive(false);
-        // Collider is disabled only once parked, so re-entering before parking adds another
-        // OnParkingEnd listener.
         GetComponent<BoxCollider>().enabled = false;
         ParkCamera.SetActive(true);
 		cycleRider.gameObject.GetComponent<Animator>().enabled = false;
@@ -56,6 +54,8 @@ public class PickStopController : MonoBehaviour
     {
         if(other.gameObject.CompareTag("PlayerColider"))
         {   
+            // Collider is disabled on entry, so re-entering before parking adds no second listener.
+            GetComponent<BoxCollider>().enabled = false;
             loadingParking.gameObject.SetActive(true);
             loadingParking.parkingPoint = gameObject;
             Debug.Log("playercolider");

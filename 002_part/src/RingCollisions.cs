@@ -35,8 +35,8 @@ public class RingCollisions : MonoBehaviour {
 		CheckArrowPointer();
 	}
 	public virtual void  OnTriggerEnter ( Collider other  ){
-		// Runs for any collider entering the final ring, before the Player tag is checked.
-		if(gameObject.CompareTag("FinalRing"))
+		// Only the bus's Player collider sets off the final ring's fireworks and brakes.
+		if(gameObject.CompareTag("FinalRing") && other.gameObject.CompareTag("Player"))
 		{
 			Invoke("CarBrakesHandler",0.5f);
 			ParticleSystem.EmissionModule em = FireWorks.emission;

@@ -13,11 +13,12 @@ public class SettingHandler : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start (){
 		Debug.Log("setting start");
-		// The saved value is read first so the toggle image shows it, then SoundOn is overwritten
-		// with 3.
+		// The saved value is read so the toggle image shows it; an unsaved SoundOn starts as 3 (on).
 		isSoundOn= PlayerPrefs.GetInt("SoundOn");
 		
-		PlayerPrefs.SetInt("SoundOn",3);
+		if(isSoundOn==0)
+			isSoundOn=3;
+		PlayerPrefs.SetInt("SoundOn",isSoundOn);
 		if(isSoundOn==3)
 			soundImage.localPosition=new Vector3(40,soundImage.localPosition.y,soundImage.localPosition.z);
 		else

@@ -5,8 +5,9 @@ public class Sounds : MonoBehaviour {
 	
 
 	public virtual void  Start (){
-		// Forces SoundOn to 3 on start, so the check below always passes.
-		PlayerPrefs.SetInt("SoundOn",3);
+		// An unsaved SoundOn starts as 3 (on); a saved choice is kept.
+		if(PlayerPrefs.GetInt("SoundOn")==0)
+			PlayerPrefs.SetInt("SoundOn",3);
 		if(PlayerPrefs.GetInt("SoundOn")==3)
 		{
 			
