@@ -30,12 +30,12 @@ public class ControllerScript : MonoBehaviour
 	{
 		// Read before initCars, which needs the level to choose the vehicle.
 		currentLevelNumber = PlayerPrefs.GetInt("levelNo");
-		if ((bool)waterDrops)
+		if (waterDrops)
 		{
 			waterDrops.SetActive(false);
 		}
 		initCars();
-		Controller = (GameController)GetComponent(typeof(GameController));
+		Controller = GetComponent<GameController>();
 	}
 
 	public virtual void Update()
@@ -56,7 +56,7 @@ public class ControllerScript : MonoBehaviour
 		if (currentLevelNumber != 0)
 		{
 			vehicleIndex = PlayerPrefs.GetInt("SelectedVehicleNum");
-			newVehicle = Instantiate(Cars[vehicleIndex]) as GameObject;
+			newVehicle = Instantiate(Cars[vehicleIndex]);
 			// spawnPointSet needs an entry for every level index.
 			newVehicle.transform.position = spawnPointSet[GameConstants.LevelNo].position;
 			newVehicle.transform.rotation = spawnPointSet[GameConstants.LevelNo].rotation;
@@ -64,7 +64,7 @@ public class ControllerScript : MonoBehaviour
 		}
 		else
 		{
-			newVehicle = Instantiate(Cars[vehicleIndex + 1]) as GameObject;
+			newVehicle = Instantiate(Cars[vehicleIndex + 1]);
 			newVehicle.transform.position = spawnPointSet[GameConstants.LevelNo].position;
 			newVehicle.transform.rotation = spawnPointSet[GameConstants.LevelNo].rotation;
 			Debug.Log(" Ricksha without Carts is On. ");

@@ -154,7 +154,7 @@ public class GameController : MonoBehaviour
 			if (i == GameConstants.LevelNo)
 			{
 				Levels[i].SetActive(true);
-				LevelDetails = (LevelInfo)Levels[i].GetComponent(typeof(LevelInfo));
+				LevelDetails = Levels[i].GetComponent<LevelInfo>();
 			}
 			else
 			{
@@ -176,19 +176,19 @@ public class GameController : MonoBehaviour
 		GCCamera2 = GameObject.Find("GCCamera2");
 		GCPoliceLight1 = GameObject.Find("GCPoliceLight1");
 		GCPoliceLight2 = GameObject.Find("GCPoliceLight2");
-		if ((bool)GCCamera1)
+		if (GCCamera1)
 		{
 			GCCamera1.SetActive(false);
 		}
-		if ((bool)GCCamera2)
+		if (GCCamera2)
 		{
 			GCCamera2.SetActive(false);
 		}
-		if ((bool)GCPoliceLight1)
+		if (GCPoliceLight1)
 		{
 			GCPoliceLight1.SetActive(false);
 		}
-		if ((bool)GCPoliceLight2)
+		if (GCPoliceLight2)
 		{
 			GCPoliceLight2.SetActive(false);
 		}

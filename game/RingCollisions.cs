@@ -22,9 +22,7 @@ public class RingCollisions : MonoBehaviour {
 	public virtual void  Start (){
 		ParticleSystem.EmissionModule em = FireWorks.emission;
 		em.enabled=false;
-		// Looks the component up by its type name string, so renaming ArrowController breaks this
-		// lookup.
-		arrowHandler = (ArrowController)ArrowController.GetComponent("ArrowController");
+		arrowHandler = ArrowController.GetComponent<ArrowController>();
 		
 		levelDetails.totalTargetCount = levelDetails.RingsArr.Length;
 		// Pads both numbers with a leading 0, e.g. "00/05"; past 9 rings the padding is dropped,
@@ -60,7 +58,7 @@ public class RingCollisions : MonoBehaviour {
 	
 	
 	public virtual void  CarBrakesHandler (){
-		(CarController.newVehicle.GetComponent(typeof(Rigidbody)) as Rigidbody).isKinematic = true;
+		CarController.newVehicle.GetComponent<Rigidbody>().isKinematic = true;
 	}
 	public virtual void  CollisionSettings ( GameObject go  ){
 		

@@ -16,7 +16,7 @@ public class SettingController : MonoBehaviour {
 	void Start () {
 		// Only sources that exist and are active at Start are collected; ones created later keep
 		// their own volume.
-		audioSourceArr = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
+		audioSourceArr = FindObjectsOfType<AudioSource>();
 		SOn.SetActive(false);
 		SOff.SetActive(false);
 		// The stored 0, which is also the unset default, means sound on, so a fresh install starts

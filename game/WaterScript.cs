@@ -15,15 +15,15 @@ public class WaterScript : MonoBehaviour
 	{
 		// Runs once per water entry. The isInWater flag and the playing animation block repeats
 		// until ReSETClick or StopRefresh clears the flag.
-		if (!controller.isInWater && !((Animation)controller.ResetButton.GetComponent(typeof(Animation))).IsPlaying("ResetBtnAnim"))
+		if (!controller.isInWater && !controller.ResetButton.GetComponent<Animation>().IsPlaying("ResetBtnAnim"))
 		{
-			if ((bool)controller.waterDrops && !controller.waterDrops.activeSelf)
+			if (controller.waterDrops && !controller.waterDrops.activeSelf)
 			{
 				controller.waterDrops.SetActive(true);
 			}
 			Debug.Log(" ResetBtnAnim ");
 			controller.isInWater = true;
-			((Animation)controller.ResetButton.GetComponent(typeof(Animation))).Play("ResetBtnAnim");
+			controller.ResetButton.GetComponent<Animation>().Play("ResetBtnAnim");
 			controller.Refresh();
 		}
 	}

@@ -288,9 +288,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type) { return components.Find(c => type.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
-
 		/// <summary>
 		/// This object's and its active descendants' components of that type.
 		/// </summary>
@@ -329,7 +326,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 	}
 
