@@ -7,8 +7,6 @@ public class CoinReset : MonoBehaviour {
 	/// Shows the saved coin total, 0 when none is saved.
 	/// </summary>
 	public virtual void  Start (){
-		int TotalCoins;
-		TotalCoins=PlayerPrefs.GetInt("TotalCoins");
-		CoinsText.text=TotalCoins.ToString();
+		CoinsText.text=PlayerPrefs.GetInt("TotalCoins").ToString();
 	}
 }

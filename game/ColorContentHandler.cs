@@ -62,8 +62,7 @@ public class ColorContentHandler : ContentHandler {
     /// </summary>
     public void RefreshColors(int cNum) {
         int carNum = PlayerPrefs.GetInt("SelectedVehicleNum");
-        Color tempColor = sMenu.mmGarage.CarArr[carNum].GetComponent<VehicleController>().DefaultCarColor;
-        AssignColor(cNum, tempColor, 0);
+        AssignColor(cNum, sMenu.mmGarage.CarArr[carNum].GetComponent<VehicleController>().DefaultCarColor, 0);
         AssignColor(cNum, Color.green, 1);
         AssignColor(cNum, Color.blue, 2);
         AssignColor(cNum, Color.white, 3);

@@ -50,7 +50,7 @@ public class ControllerScript : MonoBehaviour
 
 	public virtual void initCars()
 	{
-		int vehicleIndex = default(int);
+		int vehicleIndex = 0;
 		// Level 0 always spawns Cars[1], since vehicleIndex stays 0 and gets +1. Other levels
 		// spawn the saved SelectedVehicleNum index.
 		if (currentLevelNumber != 0)

@@ -148,8 +148,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	public virtual void initLevels()
 	{
-		int i = 0;
-		for (int length = Levels.Length; i < length; i++)
+		for (int i = 0; i < Levels.Length; i++)
 		{
 			if (i == GameConstants.LevelNo)
 			{
@@ -200,8 +199,7 @@ public class GameController : MonoBehaviour
 		// Every object tagged Vipers gets the same ViperMoving value. The flag flips afterwards,
 		// so the first call sets true and the next one reverses it.
 		GameObject[] vipers = GameObject.FindGameObjectsWithTag("Vipers");
-		int i = 0;
-		for (int length = vipers.Length; i < length; i++)
+		for (int i = 0; i < vipers.Length; i++)
 		{
 			Animator animator = vipers[i].GetComponent<Animator>();
 			animator.SetBool("ViperMoving", viperToggleBool);

@@ -22,8 +22,7 @@ public class LevelInfo : MonoBehaviour
 	public virtual void Start()
 	{
 		// Every ring except the last is shown at start. The last ring starts hidden.
-		int i = 0;
-		for (int length = RingsArr.Length; i < length; i++)
+		for (int i = 0; i < RingsArr.Length; i++)
 		{
 			if (i == RingsArr.Length - 1)
 			{

@@ -26,8 +26,7 @@ public class SettingHandler : MonoBehaviour {
 		
 		
 		// An unsaved ControllSelect reads as 0, which selects scheme C0.
-		int XYZ = PlayerPrefs.GetInt("ControllSelect");
-		ControllSelect(XYZ);
+		ControllSelect(PlayerPrefs.GetInt("ControllSelect"));
 	}
 	
 	public virtual void  SoundClick (){

@@ -68,9 +68,8 @@ public class TranslationController : MonoBehaviour {
     void ResetLanguages() {
 
         int soundNum = PlayerPrefs.GetInt("LanguageSound");
-        string textNum = PlayerPrefs.GetString("LanguageText");
 
-        ChangeLanguageTo(textNum);
+        ChangeLanguageTo(PlayerPrefs.GetString("LanguageText"));
 
         // soundNum must be a valid child index of LanguageContentTrans.
         LanguageContentTrans.GetChild(soundNum).gameObject.GetComponent<Toggle>().isOn = true;

@@ -13,8 +13,6 @@ public class coinController : MonoBehaviour {
 	
 	public virtual void  Start (){
 		
-		// CoinsCount is never used after this line; the count always starts from 0.
-		int CoinsCount = gameController.LevelDetails.levelCoin;
 		CoinsText.text=0.ToString();
 		LevelCoinsText.text=0.ToString();
 	}
