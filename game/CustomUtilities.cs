@@ -7,7 +7,7 @@ public class CustomUtilities : MonoBehaviour
 	/// Returns every descendant with the tag, including the parent itself, since
 	/// GetComponentsInChildren includes the root; inactive children are skipped.
 	/// </summary>
-	public static GameObject[] FindGameObjectsInChilderenWithTag(GameObject _parent, string _tag)
+	public static GameObject[] FindGameObjectsInChildrenWithTag(GameObject _parent, string _tag)
 	{
 		List<GameObject> _children = new List<GameObject>();
 		Transform[] _transforms = _parent.GetComponentsInChildren<Transform>();
@@ -24,7 +24,7 @@ public class CustomUtilities : MonoBehaviour
 	/// <summary>
 	/// Same as the tag search but matches the exact object name, so duplicates all come back.
 	/// </summary>
-	public static GameObject[] FindGameObjectsInChilderenWithName(GameObject _parent, string _name)
+	public static GameObject[] FindGameObjectsInChildrenWithName(GameObject _parent, string _name)
 	{
 		List<GameObject> _children = new List<GameObject>();
 		Transform[] _transforms = _parent.GetComponentsInChildren<Transform>();

@@ -16,7 +16,7 @@ public class DropStopController : MonoBehaviour
 	public GameObject VehiclePosition;
 	public Button busDoorsBtn;
 	private GameObject playerVehicle;
-	private GameObject cycleRider;
+	private GameObject rider;
 	public GameObject doorBus;
 	private bool areDoorsOpen;
 	public bool isLevelCompleteOnPassengerDrop = true;
@@ -27,7 +27,7 @@ public class DropStopController : MonoBehaviour
 		ParkCamera.SetActive(false);
 		doorBus.SetActive(false);
 		playerVehicle = GameObject.FindGameObjectWithTag("PlayerCar");
-		cycleRider = GameObject.FindGameObjectWithTag("Rider");
+		rider = GameObject.FindGameObjectWithTag("Rider");
 	}
 
 	// Update is called once per frame
@@ -49,7 +49,7 @@ public class DropStopController : MonoBehaviour
 		ParkCamera.SetActive(true);
 		doorBus.SetActive(true);
 		playerVehicle.GetComponent<Rigidbody>().isKinematic = true;
-		cycleRider.gameObject.GetComponent<Animator>().enabled = false;
+		rider.gameObject.GetComponent<Animator>().enabled = false;
 		playerVehicle.transform.position = VehiclePosition.transform.position;
 		playerVehicle.transform.rotation = VehiclePosition.transform.rotation;
 	}
@@ -69,7 +69,7 @@ public class DropStopController : MonoBehaviour
 			GameUI.SetActive(true);
 			ParkCamera.SetActive(false);
 			playerVehicle.GetComponent<Rigidbody>().isKinematic = false;
-			cycleRider.gameObject.GetComponent<Animator>().enabled = true;
+			rider.gameObject.GetComponent<Animator>().enabled = true;
 		}
 	}
 

@@ -56,12 +56,12 @@ public class GameTimer : MonoBehaviour
 		}
 	}
 
-	public virtual void Reset(int tim)
+	public virtual void Reset(int seconds)
 	{
 		time = 0;
 		displaySeconds = 0;
 		displayMinutes = 0;
-		countDownSeconds = tim;
+		countDownSeconds = seconds;
 		Calculation();
 	}
 

@@ -26,7 +26,7 @@ public class MeshesDisabler : MonoBehaviour
 			// found only if none existed before.
 			if(navMeshes == null || navMeshes.Length == 0)
 			{
-				navMeshes = CustomUtilities.FindGameObjectsInChilderenWithTag(gameObject, "NavMesh");
+				navMeshes = CustomUtilities.FindGameObjectsInChildrenWithTag(gameObject, "NavMesh");
 			}
 			Debug.Log("Navmeshes len:" + navMeshes.Length);
 			foreach(GameObject navMesh in navMeshes)

@@ -17,7 +17,7 @@ public class PassengersController : MonoBehaviour
 	// Start is called before the first frame update
 	void Start()
 	{
-		allPassengers = CustomUtilities.FindGameObjectsInChilderenWithTag(gameObject, "Passenger");
+		allPassengers = CustomUtilities.FindGameObjectsInChildrenWithTag(gameObject, "Passenger");
 		playerVehicle = GameObject.FindGameObjectWithTag("PlayerCar");
         dropStop = FindObjectOfType<DropStopController>().gameObject;
 		// Agents start disabled so passengers stay put until a stop enables them.
@@ -44,14 +44,14 @@ public class PassengersController : MonoBehaviour
 	{
 		// Seats are shuffled so each boarding gives random seats; there must be at least as many
 		// seats as passengers or indexing throws.
-		GameObject[] _sittingPostion = CustomUtilities.FindGameObjectsInChilderenWithTag(playerVehicle, "InBusSittingPosition");
-		 Debug.Log("Before: " + _sittingPostion);
-        _sittingPostion = CustomUtilities.Randomize(_sittingPostion);
-        Debug.Log("After: " + _sittingPostion);
+		GameObject[] _sittingPositions = CustomUtilities.FindGameObjectsInChildrenWithTag(playerVehicle, "InBusSittingPosition");
+		 Debug.Log("Before: " + _sittingPositions);
+        _sittingPositions = CustomUtilities.Randomize(_sittingPositions);
+        Debug.Log("After: " + _sittingPositions);
         for (int i = 0; i < allPassengers.Length; i++)
 		{
             PassengerMove _passenger = allPassengers[i].GetComponent<PassengerMove>();
-			_passenger.ResetDestination(_sittingPostion[i].transform);
+			_passenger.ResetDestination(_sittingPositions[i].transform);
             // Listeners accumulate: after drop-off both the board and drop callbacks fire on
             // arrival, each setting its own animator flag and parent.
             _passenger.OnReachedDestination.AddListener(() =>
@@ -79,7 +79,7 @@ public class PassengersController : MonoBehaviour
     void DropFromBus()
     {
         // Needs at least one drop position per passenger, found under the drop stop.
-        GameObject[] stationDropPositions = CustomUtilities.FindGameObjectsInChilderenWithTag(dropStop, "StationDropPosition");
+        GameObject[] stationDropPositions = CustomUtilities.FindGameObjectsInChildrenWithTag(dropStop, "StationDropPosition");
         stationDropPositions = CustomUtilities.Randomize(stationDropPositions); 
         for (int i = 0; i < allPassengers.Length; i++)
         {

@@ -16,7 +16,7 @@ public class PickStopController : MonoBehaviour
     public GameObject VehiclePosition;
     public Button busDoorsBtn;
     private GameObject playerVehicle;
-    private GameObject cycleRider;
+    private GameObject rider;
     private bool areDoorsOpen;
 
     // Start is called before the first frame update
@@ -25,7 +25,7 @@ public class PickStopController : MonoBehaviour
         doorBus.SetActive(false);
         ParkCamera.SetActive(false);
         playerVehicle = GameObject.FindGameObjectWithTag("PlayerCar");
-		cycleRider = GameObject.FindGameObjectWithTag("Rider");
+		rider = GameObject.FindGameObjectWithTag("Rider");
 		// The guide arrow starts on this stop and moves to the drop stop after boarding.
 		ArrowController.Instance.SetTarget(transform);
     }
@@ -44,7 +44,7 @@ public class PickStopController : MonoBehaviour
         GameUI.SetActive(false);
         GetComponent<BoxCollider>().enabled = false;
         ParkCamera.SetActive(true);
-		cycleRider.gameObject.GetComponent<Animator>().enabled = false;
+		rider.gameObject.GetComponent<Animator>().enabled = false;
         playerVehicle.GetComponent<Rigidbody>().isKinematic = true;
 		playerVehicle.transform.position = VehiclePosition.transform.position;
         playerVehicle.transform.rotation = VehiclePosition.transform.rotation;
@@ -80,7 +80,7 @@ public class PickStopController : MonoBehaviour
         GameUI.SetActive(true);
         ParkCamera.SetActive(false);
         playerVehicle.GetComponent<Rigidbody>().isKinematic = false;
-   		cycleRider.gameObject.GetComponent<Animator>().enabled = true;
+   		rider.gameObject.GetComponent<Animator>().enabled = true;
         // Assumes exactly one DropStopController is in the scene.
         ArrowController.Instance.SetTarget(FindObjectOfType<DropStopController>().transform);
     }

@@ -10,7 +10,7 @@ public class ScrollUV : MonoBehaviour {
 	/// </summary>
 	public virtual void  Update (){
 		float offset_x = Time.time * scrollSpeed_X;
-		float offser_y = Time.time * scrollSpeed_Y;
-		GetComponent<Renderer>().material.mainTextureOffset =new Vector2(offset_x,offser_y);
+		float offset_y = Time.time * scrollSpeed_Y;
+		GetComponent<Renderer>().material.mainTextureOffset =new Vector2(offset_x,offset_y);
 	}
 }

@@ -54,7 +54,7 @@ public class SelectionMenu : MonoBehaviour {
         VehicleSelCamera.SetActive (false);
         MMCamera.SetActive (true);
 
-        ResetDialouges();
+        ResetDialogues();
         ResetCoins();
     }
 
@@ -85,7 +85,7 @@ public class SelectionMenu : MonoBehaviour {
 
     public void ResetValues() {
         ResetCoins();
-        ResetDialouges();
+        ResetDialogues();
     }
 
     /// <summary>
@@ -96,17 +96,17 @@ public class SelectionMenu : MonoBehaviour {
         if (SelectedObjContent)
             SelectedObjContent.GetComponent<ContentHandler>().RefreshIgnorePurchase();
 
-        ResetDialouges();
+        ResetDialogues();
     }
 
     public void OK() {
         if (SelectedObjContent)
             SelectedObjContent.GetComponent<ContentHandler>().RefreshIgnorePurchase();
 
-        ResetDialouges();
+        ResetDialogues();
     }
 
-    void ResetDialouges() {
+    void ResetDialogues() {
         if (PurchaseDialogue.activeSelf)
             PurchaseDialogue.SetActive(false);
 
@@ -219,8 +219,8 @@ public class SelectionMenu : MonoBehaviour {
         Debug.Log(" level selection is enabled.");
     }
 
-    public void openUrl(string st)
+    public void openUrl(string url)
     {
-        Application.OpenURL(st);
+        Application.OpenURL(url);
     }
 }
